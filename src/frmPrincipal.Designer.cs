@@ -96,6 +96,7 @@ namespace Inventario_Coletor {
             // 
             // pnlLoginAcesso
             // 
+            this.pnlLoginAcesso.BackColor = System.Drawing.SystemColors.Control;
             this.pnlLoginAcesso.Controls.Add(this.label3);
             this.pnlLoginAcesso.Controls.Add(this.btnLogin);
             this.pnlLoginAcesso.Controls.Add(this.txtSenha);
@@ -117,7 +118,7 @@ namespace Inventario_Coletor {
             // 
             this.btnLogin.Location = new System.Drawing.Point(109, 97);
             this.btnLogin.Name = "btnLogin";
-            this.btnLogin.Size = new System.Drawing.Size(72, 20);
+            this.btnLogin.Size = new System.Drawing.Size(72, 22);
             this.btnLogin.TabIndex = 2;
             this.btnLogin.Text = "Login";
             this.btnLogin.Click += new System.EventHandler(this.btnLogin_Click);

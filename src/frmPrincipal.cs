@@ -152,8 +152,8 @@ namespace Inventario_Coletor {
                 cmbLocalizacao2.Items.Add("");
                 cmbLocalizacao3.Items.Add("");
 
-                if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Config.txt")) {
-                    using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Config.txt", Encoding.Default, true)) {
+                if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Config.txt")) {
+                    using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Config.txt", Encoding.Default, true)) {
                         // Peek returns -1 at end of file and 0 for a NUL character, so reading
                         // also stops early at a NUL.
                         while (sr.Peek() > 0) {
@@ -244,10 +244,9 @@ namespace Inventario_Coletor {
                                     qtdAutomatico = true;
                                     this.txtQuantidade.Value = Convert.ToDecimal(String.Format(MontaDecimais(Convert.ToInt16(split[4])), valInc));
                                 }
-                                // The increment is read as an integer here although field 6 is
-                                // first parsed as decimal above, so a fractional increment such as
-                                // "0.5" throws at this line.
-                                this.txtQuantidade.Increment = Convert.ToInt16(split[6]);
+                                // The increment is the decimal read from field 6 above, so a
+                                // fractional increment such as "0.5" is kept.
+                                this.txtQuantidade.Increment = valInc;
                                 
                                 // The quantity box is created in code, so it is added to the
                                 // second tab here; that tab is then removed and appended again so
@@ -354,7 +353,8 @@ namespace Inventario_Coletor {
                     }
                 } else {
                     MessageBox.Show("O arquivo de configurações não foi localizado na pasta Config.\nO sistema será encerrado.\n\nGere-o no sistema de retaguarda e copie-o para a pasta Config no coletor de dados e abra o sistema de coleta", "Aviso");
-                    Close();
+                    // Closed once Load has returned, so the form is not disposed while it is being shown.
+                    BeginInvoke((Action)Close);
                 }
 
 
@@ -404,7 +404,7 @@ namespace Inventario_Coletor {
                 DataRow[] results = dt.Select("codbarra = '0000000000000'");
                 results = dt.Select("coditprod = '0000000000000'");
 
-                this.pnlInventarioPrincipal.Invoke((Action)(() => this.pnlInventarioPrincipal.Visible = true));
+                this.Invoke((Action)(() => this.pnlInventarioPrincipal.Visible = true));
                 this.pnlProgressBar.Invoke((Action)(() => this.pnlProgressBar.Visible = false));
             } catch (OutOfMemoryException ex) {
                 MessageBox.Show("Out of Memory.");
@@ -422,8 +422,8 @@ namespace Inventario_Coletor {
             string msgItem = "";
             bool verifCod = false;
             try {
-                if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Itens.txt")) {
-                    fileInfo = new FileInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Itens.txt");
+                if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Itens.txt")) {
+                    fileInfo = new FileInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Itens.txt");
                     length = fileInfo.Length;
 
                     // The rows go into a local table and are assigned to the field only after the
@@ -434,7 +434,7 @@ namespace Inventario_Coletor {
                     dt.Columns.Add("Descricao", typeof(string));
                     dt.Columns.Add("Quantidade", typeof(string));
 
-                    using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Itens.txt", Encoding.Default, true)) {
+                    using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Itens.txt", Encoding.Default, true)) {
                         while (sr.Peek() > 0) {
                             msgItem = "";
                             string line = null;
@@ -461,7 +461,7 @@ namespace Inventario_Coletor {
                     // When the file is missing the inventory panel is still shown; barcode lookups
                     // then report that the item base was not found because the table has no rows.
                     MessageBox.Show("O arquivo Itens.txt não foi identificado na pasta Config.", "Aviso");
-                    this.pnlInventarioPrincipal.Invoke((Action)(() => this.pnlInventarioPrincipal.Visible = true));
+                    this.Invoke((Action)(() => this.pnlInventarioPrincipal.Visible = true));
                     this.pnlProgressBar.Invoke((Action)(() => this.pnlProgressBar.Visible = false));
                 }
             } catch (Exception ex) {
@@ -483,7 +483,7 @@ namespace Inventario_Coletor {
 
             bool idNaoLocalizado = false;
             if (this.txtId.Text != "" && this.txtSenha.Text != "") {
-                using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Config.txt", Encoding.Default, true)) {
+                using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Config.txt", Encoding.Default, true)) {
                     while (sr.Peek() > 0) {
                         string line = null;
                         string[] split = null;
@@ -615,13 +615,13 @@ namespace Inventario_Coletor {
         /// which is written when the form closes.
         /// </summary>
         private void GravaLog() {
-            if (!File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Log.txt")) {
-                using (FileStream fs = File.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Log.txt")) {
+            if (!File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Log.txt")) {
+                using (FileStream fs = File.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Log.txt")) {
                 }
             }
 
             string lineLog = null;
-            using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Log.txt", Encoding.Default, true)) {
+            using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Log.txt", Encoding.Default, true)) {
                 while (sr.Peek() > 0) {
                     string[] split = null;
                     lineLog = sr.ReadLine();
@@ -642,7 +642,7 @@ namespace Inventario_Coletor {
                     }
                 }
             }
-            using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Log.txt", true)) {
+            using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Log.txt", true)) {
                 string dataHora = String.Format("{0:dd/MM/yyyy HH:mm:ss}", DateTime.Now).Replace(" ", "|");
 
                 if (registroInicial == false) {
@@ -676,12 +676,12 @@ namespace Inventario_Coletor {
                     // to a new daily file.
                     nomeArqContagem = idOperador.ToString() + "_" + this.cmbContagem.Value + "_" + System.DateTime.Now.ToShortDateString().Replace("/", "") + ".txt";
 
-                    if (!Directory.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem")) {
-                        DirectoryInfo di = Directory.CreateDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem");
+                    if (!Directory.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem")) {
+                        DirectoryInfo di = Directory.CreateDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem");
                     }
 
-                    if (!File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem)) {
-                        using (FileStream fs = File.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem)) {
+                    if (!File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem)) {
+                        using (FileStream fs = File.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem)) {
 
                         }
                     }
@@ -690,7 +690,7 @@ namespace Inventario_Coletor {
                     // blocks saving even after a restart.
                     int registros = 0;
                    if (demonstracao == true) {
-                        using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem, Encoding.Default, true)) {
+                        using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem, Encoding.Default, true)) {
                             while (sr.Peek() > 0) {
                                 String line = sr.ReadLine();
                                 registros++;
@@ -706,7 +706,7 @@ namespace Inventario_Coletor {
 
                     if (registros == 0) {
                         if (duplicidadeItem == 1) {
-                            using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem, Encoding.Default, true)) {
+                            using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem, Encoding.Default, true)) {
                                 while (sr.Peek() > 0) {
 
                                     string line = null;
@@ -754,7 +754,7 @@ namespace Inventario_Coletor {
                             // adds the new line, and rewrites the whole file, so "Yes" replaces
                             // the earlier count.
                             StringBuilder stringNovo = new StringBuilder();
-                            using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem, Encoding.Default, true)) {
+                            using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem, Encoding.Default, true)) {
                                 while (sr.Peek() > 0) {
 
                                     string line = null;
@@ -796,7 +796,7 @@ namespace Inventario_Coletor {
                             }
 
                             if (validaContagemDuplicidade == true) {
-                                using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem, false, Encoding.Default)) {
+                                using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem, false, Encoding.Default)) {
                                     if (this.txtCodBarras.Text != "") {
                                         if (func.ValidaNumero(txtQuantidade.Value.ToString()) == true) {
                                             string dThor = "";
@@ -846,7 +846,7 @@ namespace Inventario_Coletor {
                         // Reached with true only when duplicates are not checked, no duplicate was
                         // found, or ask mode did not write; the line is appended.
                         if (validaContagemDuplicidade == true) {
-                            using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem, true, Encoding.Default)) {
+                            using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem, true, Encoding.Default)) {
                                 if (this.txtCodBarras.Text != "") {
                                     if (func.ValidaNumero(txtQuantidade.Value.ToString()) == true) {
                                         string dThor = "";
@@ -942,12 +942,12 @@ namespace Inventario_Coletor {
 
                             if (valida == true) {
                                 // With more than one match the last row wins; descriptions over 25
-                                // characters are cut to 24 to fit the label.
+                                // characters are cut to 25 to fit the label.
                                 foreach (DataRow linha in select) {
                                     String desc = linha[2].ToString();
 
                                     if (desc.Length > 25) {
-                                        desc = desc.Substring(0, 24);
+                                        desc = desc.Substring(0, 25);
                                     }
                                     this.txtItemAtual.Text = desc;
                                     codAlternativo = linha[1].ToString();
@@ -1063,7 +1063,7 @@ namespace Inventario_Coletor {
             if (MessageBox.Show("Deseja realmente sair do Sistema de Inventario?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) {
                 e.Cancel = true;
             } else {
-                using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Config\\Log.txt", true)) {
+                using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Log.txt", true)) {
                     if (strRegFinal != "") {
                         sw.WriteLine(strRegFinal);
                     }
@@ -1095,7 +1095,7 @@ namespace Inventario_Coletor {
                         int i = 0;
                         int regTotal = 0;
                         string strLine = null;
-                        StreamReader objstream = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem);
+                        StreamReader objstream = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem);
 
                         while (objstream.Peek() > 0) {
                             objstream.ReadLine();
@@ -1105,7 +1105,7 @@ namespace Inventario_Coletor {
                         objstream.Dispose();
 
                         if (regTotal > 0) {
-                            objstream = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem);
+                            objstream = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem);
                             while (objstream.Peek() > 0) {
                                 strLine = objstream.ReadLine();
                                 i++;
@@ -1117,9 +1117,9 @@ namespace Inventario_Coletor {
                             objstream.Close();
                             objstream.Dispose();
 
-                            File.Delete(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem);
-                            File.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem).Close();
-                            StreamWriter strWriter = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Contagem\\" + nomeArqContagem);
+                            File.Delete(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem);
+                            File.Create(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem).Close();
+                            StreamWriter strWriter = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem);
                             strWriter.Write(sb.ToString());
                             strWriter.Close();
                             strWriter.Dispose();
