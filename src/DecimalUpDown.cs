@@ -8,16 +8,12 @@ namespace Sansanwal.DecimalUpDownCF {
     /// configurada, limita os dígitos inteiros digitados e pode ser esvaziada para a próxima leitura.
     /// </summary>
     public class DecimalUpDown : NumericUpDown {
-        string casasDecimais = "{0:0}";
-
         /// <summary>
         /// Máscara montada por MontaDecimais, como "{0:0.00}": os zeros após o ponto são as casas
         /// decimais mostradas.
         /// </summary>
         public string CasasDecimais {
-            get { return casasDecimais; }
             set {
-                casasDecimais = value;
                 int ponto = value.IndexOf('.');
                 this.DecimalPlaces = ponto < 0 ? 0 : value.Length - ponto - 2;
             }
