@@ -67,9 +67,7 @@ namespace Inventario_Coletor.Tests {
             if (Directory.Exists(Path.Combine(pasta, "Contagem"))) {
                 Directory.Delete(Path.Combine(pasta, "Contagem"), true);
             }
-            if (form != null) {
-                form.Dispose();
-            }
+            form?.Dispose();
             mensagens.Clear();
             form = new frmPrincipal();
             form.Show();
