@@ -715,12 +715,12 @@ namespace Inventario_Coletor {
                                     split = line.Split(',');
 
                                     // A duplicate must match barcode, all three locations, lot,
-                                    // expiry and serial after quotes are removed; quantity and
-                                    // time are ignored. Expiry counts as empty when its picker is
+                                    // expiry and serial with quotes and commas removed, as they
+                                    // are written; quantity and time are ignored. Expiry counts as empty when its picker is
                                     // disabled, the same way it is written.
-                                    if (((String)split[5]).ToString().Replace("'", "") == this.txtCodBarras.Text && this.cmbLocalizacao1.Text == ((String)split[2]).ToString().Replace("'", "") && this.cmbLocalizacao2.Text == ((String)split[3]).ToString().Replace("'", "")
-                                        && this.cmbLocalizacao3.Text == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text && ((String)split[9]).ToString().Replace("'", "") == (this.txtValdiade.Enabled == false ? "" : this.txtValdiade.Text)
-                                        && ((String)split[10]).ToString().Replace("'", "") == this.txtSerie.Text) {
+                                    if (((String)split[5]).ToString().Replace("'", "") == this.txtCodBarras.Text.Replace("'", "").Replace(",", "") && this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") == ((String)split[2]).ToString().Replace("'", "") && this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") == ((String)split[3]).ToString().Replace("'", "")
+                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && ((String)split[9]).ToString().Replace("'", "") == (this.txtValdiade.Enabled == false ? "" : this.txtValdiade.Text)
+                                        && ((String)split[10]).ToString().Replace("'", "") == this.txtSerie.Text.Replace("'", "").Replace(",", "")) {
                                         MessageBox.Show("Este item já foi contado anteriormente.\nEstá proibido a contagem de itens duplicados.", "Aviso");
                                         this.txtCodBarras.Focus();
                                         validaContagemDuplicidade = false;
@@ -762,9 +762,9 @@ namespace Inventario_Coletor {
                                     line = sr.ReadLine();
                                     split = line.Split(',');
 
-                                    if (((String)split[5]).ToString().Replace("'", "") == this.txtCodBarras.Text && this.cmbLocalizacao1.Text == ((String)split[2]).ToString().Replace("'", "") && this.cmbLocalizacao2.Text == ((String)split[3]).ToString().Replace("'", "")
-                                        && this.cmbLocalizacao3.Text == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text && ((String)split[9]).ToString().Replace("'", "") == (this.txtValdiade.Enabled == false ? "" : this.txtValdiade.Text)
-                                        && ((String)split[10]).ToString().Replace("'", "") == this.txtSerie.Text) {
+                                    if (((String)split[5]).ToString().Replace("'", "") == this.txtCodBarras.Text.Replace("'", "").Replace(",", "") && this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") == ((String)split[2]).ToString().Replace("'", "") && this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") == ((String)split[3]).ToString().Replace("'", "")
+                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && ((String)split[9]).ToString().Replace("'", "") == (this.txtValdiade.Enabled == false ? "" : this.txtValdiade.Text)
+                                        && ((String)split[10]).ToString().Replace("'", "") == this.txtSerie.Text.Replace("'", "").Replace(",", "")) {
 
                                         if (MessageBox.Show("Este item já foi contado anteriormente.\n\nDeseja subscrever a contagem anterior por esta atual?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) {
                                             validaContagemDuplicidade = false;
@@ -796,49 +796,53 @@ namespace Inventario_Coletor {
                             }
 
                             if (validaContagemDuplicidade == true) {
-                                using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem, false, Encoding.Default)) {
-                                    if (this.txtCodBarras.Text != "") {
-                                        if (func.ValidaNumero(txtQuantidade.Value.ToString()) == true) {
-                                            string dThor = "";
-                                            if (this.txtValdiade.Enabled == true) {
-                                                dThor = this.txtValdiade.Text;
-                                            }
-                                            // Quantity is written with a dot as decimal separator
-                                            // whatever the culture, and quotes are removed from
-                                            // the text fields so they cannot break the quoting.
-                                            stringNovo.Append(idOperador.ToString() + ",'" + String.Format("{0:" + formatoData + " HH:mm:ss}", System.DateTime.Now) + "','" + this.cmbLocalizacao1.Text.Replace("'", "") + "','" + this.cmbLocalizacao2.Text.Replace("'", "") + "','" + this.cmbLocalizacao3.Text.Replace("'", "")
-                                                    + "','" + this.txtCodBarras.Text.Replace("'", "") + "','" + codAlternativo + "'," + txtQuantidade.Value.ToString().Replace(",", ".") + ",'" + this.txtLote.Text.Replace("'", "") + "','" + dThor + "','" + this.txtSerie.Text.Replace("'", "") + "',"
-                                                + "1," + this.cmbContagem.Value + "," + this.coletaAuditoria + "\n");
-
-                                            sw.Write(stringNovo.ToString());
-
-                                            this.txtCodBarras.Focus();
-                                            this.txtCodBarras.Text = "";
-                                            if (qtdAutomatico == true) {
-                                                txtQuantidade.Value = txtQuantidade.Minimum;
-                                            } else {
-                                                if (qtdAutomatico == false) {
-                                                    txtQuantidade.LimpaTxt();
-                                                }
-                                            }
-                                            this.txtLote.Text = "";
-                                            this.txtSerie.Text = "";
-                                            this.txtValdiade.Value = DateTime.Now.Date;
-                                            this.txtUltimoItemContado.Text = this.txtItemAtual.Text;
-                                            this.txtItemAtual.Text = "";
-                                            codAlternativo = "";
-
-                                            // Set false after writing so the append block below
-                                            // does not write the same item a second time.
-                                            validaContagemDuplicidade = false;
-                                        } else {
-                                            MessageBox.Show("O campo Quantidade não pode ser vazio e deve ser numérico.", "Aviso");
-                                            validaContagemDuplicidade = false;
+                                if (this.txtCodBarras.Text != "") {
+                                    if (func.ValidaNumero(txtQuantidade.Value.ToString()) == true) {
+                                        string dThor = "";
+                                        if (this.txtValdiade.Enabled == true) {
+                                            dThor = this.txtValdiade.Text;
                                         }
+                                        // Quantity is written with a dot as decimal separator
+                                        // whatever the culture, and quotes and commas are
+                                        // removed from the text fields so they cannot break
+                                        // the quoting or the fields.
+                                        stringNovo.Append(idOperador.ToString() + ",'" + String.Format("{0:" + formatoData + " HH:mm:ss}", System.DateTime.Now) + "','" + this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "")
+                                                + "','" + this.txtCodBarras.Text.Replace("'", "").Replace(",", "") + "','" + codAlternativo.Replace(",", "") + "'," + txtQuantidade.Value.ToString().Replace(",", ".") + ",'" + this.txtLote.Text.Replace("'", "").Replace(",", "") + "','" + dThor + "','" + this.txtSerie.Text.Replace("'", "").Replace(",", "") + "',"
+                                            + "1," + this.cmbContagem.Value + "," + this.coletaAuditoria + "\n");
+
+                                        // The file is rewritten only once the new line is
+                                        // built, so a refused or failed save keeps the
+                                        // earlier count.
+                                        using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem, false, Encoding.Default)) {
+                                            sw.Write(stringNovo.ToString());
+                                        }
+
+                                        this.txtCodBarras.Focus();
+                                        this.txtCodBarras.Text = "";
+                                        if (qtdAutomatico == true) {
+                                            txtQuantidade.Value = txtQuantidade.Minimum;
+                                        } else {
+                                            if (qtdAutomatico == false) {
+                                                txtQuantidade.LimpaTxt();
+                                            }
+                                        }
+                                        this.txtLote.Text = "";
+                                        this.txtSerie.Text = "";
+                                        this.txtValdiade.Value = DateTime.Now.Date;
+                                        this.txtUltimoItemContado.Text = this.txtItemAtual.Text;
+                                        this.txtItemAtual.Text = "";
+                                        codAlternativo = "";
+
+                                        // Set false after writing so the append block below
+                                        // does not write the same item a second time.
+                                        validaContagemDuplicidade = false;
                                     } else {
-                                        MessageBox.Show("O campo código de barras deve ser preenchido.", "Aviso");
+                                        MessageBox.Show("O campo Quantidade não pode ser vazio e deve ser numérico.", "Aviso");
                                         validaContagemDuplicidade = false;
                                     }
+                                } else {
+                                    MessageBox.Show("O campo código de barras deve ser preenchido.", "Aviso");
+                                    validaContagemDuplicidade = false;
                                 }
                             }
                         }
@@ -853,8 +857,8 @@ namespace Inventario_Coletor {
                                         if (this.txtValdiade.Enabled == true) {
                                             dThor = this.txtValdiade.Text;
                                         }
-                                        sw.WriteLine(idOperador.ToString() + ",'" + String.Format("{0:" + formatoData + " HH:mm:ss}", System.DateTime.Now) + "','" + this.cmbLocalizacao1.Text.Replace("'", "") + "','" + this.cmbLocalizacao2.Text.Replace("'", "") + "','" + this.cmbLocalizacao3.Text.Replace("'", "")
-                                                + "','" + this.txtCodBarras.Text.Replace("'", "") + "','" + codAlternativo + "'," + txtQuantidade.Value.ToString().Replace(",", ".") + ",'" + this.txtLote.Text.Replace("'", "") + "','" + dThor + "','" + this.txtSerie.Text.Replace("'", "") + "',"
+                                        sw.WriteLine(idOperador.ToString() + ",'" + String.Format("{0:" + formatoData + " HH:mm:ss}", System.DateTime.Now) + "','" + this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "")
+                                                + "','" + this.txtCodBarras.Text.Replace("'", "").Replace(",", "") + "','" + codAlternativo.Replace(",", "") + "'," + txtQuantidade.Value.ToString().Replace(",", ".") + ",'" + this.txtLote.Text.Replace("'", "").Replace(",", "") + "','" + dThor + "','" + this.txtSerie.Text.Replace("'", "").Replace(",", "") + "',"
                                             + "1," + this.cmbContagem.Value + "," + this.coletaAuditoria);
 
 
@@ -888,6 +892,7 @@ namespace Inventario_Coletor {
                         MessageBox.Show("No modo de demonstração é permitido a coleta de apenas 10 itens.");
                     }
                 } catch (Exception ex) {
+                    MessageBox.Show("Ocorreu um erro na gravação do item no arquivo de contagem.\nO item não foi gravado.", "Aviso");
                 }
             } else {
                 if (demo > 10) {

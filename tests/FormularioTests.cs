@@ -258,6 +258,9 @@ namespace Inventario_Coletor.Tests {
             Enter("frmPrincipal_KeyDown");
             Assert.Contains("subscrever", mensagens.Last());
             Assert.Equal("6", Contagem().Single().Split(',')[7]);
+            Chama("GravaItem");
+            Assert.Contains("deve ser preenchido", mensagens.Last());
+            Assert.Equal("6", Contagem().Single().Split(',')[7]);
 
             Abre("98|2");
             Inicia();
