@@ -716,8 +716,8 @@ namespace Inventario_Coletor {
 
                                     // A duplicate must match barcode, all three locations, lot,
                                     // expiry and serial with quotes and commas removed, as they
-                                    // are written; quantity and time are ignored. Expiry counts as empty when its picker is
-                                    // disabled, the same way it is written.
+                                    // are written; quantity and time are ignored. Expiry counts as
+                                    // empty when its picker is disabled, the same way it is written.
                                     if (((String)split[5]).ToString().Replace("'", "") == this.txtCodBarras.Text.Replace("'", "").Replace(",", "") && this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") == ((String)split[2]).ToString().Replace("'", "") && this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") == ((String)split[3]).ToString().Replace("'", "")
                                         && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && ((String)split[9]).ToString().Replace("'", "") == (this.txtValdiade.Enabled == false ? "" : this.txtValdiade.Text)
                                         && ((String)split[10]).ToString().Replace("'", "") == this.txtSerie.Text.Replace("'", "").Replace(",", "")) {
