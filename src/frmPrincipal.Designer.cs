@@ -52,7 +52,7 @@ namespace Inventario_Coletor {
             this.chkAuditoria = new System.Windows.Forms.CheckBox();
             this.label4 = new System.Windows.Forms.Label();
             this.btnExcluir = new System.Windows.Forms.Button();
-            this.txtValdiade = new System.Windows.Forms.DateTimePicker();
+            this.txtValidade = new System.Windows.Forms.DateTimePicker();
             this.lblValidade = new System.Windows.Forms.Label();
             this.txtSerie = new System.Windows.Forms.TextBox();
             this.lblSerie = new System.Windows.Forms.Label();
@@ -262,7 +262,7 @@ namespace Inventario_Coletor {
             this.tbpPrincipal.Controls.Add(this.chkAuditoria);
             this.tbpPrincipal.Controls.Add(this.label4);
             this.tbpPrincipal.Controls.Add(this.btnExcluir);
-            this.tbpPrincipal.Controls.Add(this.txtValdiade);
+            this.tbpPrincipal.Controls.Add(this.txtValidade);
             this.tbpPrincipal.Controls.Add(this.lblValidade);
             this.tbpPrincipal.Controls.Add(this.txtSerie);
             this.tbpPrincipal.Controls.Add(this.lblSerie);
@@ -305,17 +305,17 @@ namespace Inventario_Coletor {
             this.btnExcluir.Text = "Excluir último";
             this.btnExcluir.Click += new System.EventHandler(this.btnExcluir_Click);
             // 
-            // txtValdiade
+            // txtValidade
             // 
-            this.txtValdiade.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.txtValdiade.Location = new System.Drawing.Point(93, 114);
-            this.txtValdiade.Name = "txtValdiade";
-            this.txtValdiade.Size = new System.Drawing.Size(96, 24);
-            this.txtValdiade.TabIndex = 5;
-            this.txtValdiade.Value = new System.DateTime(2015, 7, 9, 0, 0, 0, 0);
-            this.txtValdiade.GotFocus += new System.EventHandler(this.txtValdiade_GotFocus);
-            this.txtValdiade.LostFocus += new System.EventHandler(this.txtValdiade_LostFocus);
-            this.txtValdiade.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtValdiade_KeyDown);
+            this.txtValidade.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.txtValidade.Location = new System.Drawing.Point(93, 114);
+            this.txtValidade.Name = "txtValidade";
+            this.txtValidade.Size = new System.Drawing.Size(96, 24);
+            this.txtValidade.TabIndex = 5;
+            this.txtValidade.Value = new System.DateTime(2015, 7, 9, 0, 0, 0, 0);
+            this.txtValidade.GotFocus += new System.EventHandler(this.txtValidade_GotFocus);
+            this.txtValidade.LostFocus += new System.EventHandler(this.txtValidade_LostFocus);
+            this.txtValidade.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtValidade_KeyDown);
             // 
             // lblValidade
             // 
@@ -500,7 +500,7 @@ namespace Inventario_Coletor {
         private System.Windows.Forms.Label lblLocalizacao3;
         private System.Windows.Forms.Label lblLocalizacao2;
         private System.Windows.Forms.Label lblLocalizacao1;
-        private System.Windows.Forms.DateTimePicker txtValdiade;
+        private System.Windows.Forms.DateTimePicker txtValidade;
         private System.Windows.Forms.Label lblValidade;
         private System.Windows.Forms.TextBox txtSerie;
         private System.Windows.Forms.Label lblSerie;

@@ -144,7 +144,7 @@ namespace Inventario_Coletor {
             }
 
             mainMenu1.Dispose();
-            txtValdiade.Value = DateTime.Now.Date;
+            txtValidade.Value = DateTime.Now.Date;
 
             String msgItem = "";
             try {
@@ -190,10 +190,10 @@ namespace Inventario_Coletor {
                             //formato de data
                             if (split[0] == "20") {
                                 if (split[1] == "1") {
-                                    this.txtValdiade.CustomFormat = "dd/MM/yyyy";
+                                    this.txtValidade.CustomFormat = "dd/MM/yyyy";
                                     formatoData = "dd/MM/yyyy";
                                 } else if (split[1] == "0") {
-                                    this.txtValdiade.CustomFormat = "yyyy/MM/dd";
+                                    this.txtValidade.CustomFormat = "yyyy/MM/dd";
                                     formatoData = "yyyy/MM/dd";
                                 }
                             }
@@ -263,9 +263,9 @@ namespace Inventario_Coletor {
                             if (split[0] == "60") {
                                 this.lblValidade.Text = split[1];
                                 if (split[2] == "1") {
-                                    this.txtValdiade.Enabled = true;
+                                    this.txtValidade.Enabled = true;
                                 } else if (split[2] == "0") {
-                                    this.txtValdiade.Enabled = false;
+                                    this.txtValidade.Enabled = false;
                                 }
                             }
 
@@ -719,7 +719,7 @@ namespace Inventario_Coletor {
                                     // are written; quantity and time are ignored. Expiry counts as
                                     // empty when its picker is disabled, the same way it is written.
                                     if (((String)split[5]).ToString().Replace("'", "") == this.txtCodBarras.Text.Replace("'", "").Replace(",", "") && this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") == ((String)split[2]).ToString().Replace("'", "") && this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") == ((String)split[3]).ToString().Replace("'", "")
-                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && ((String)split[9]).ToString().Replace("'", "") == (this.txtValdiade.Enabled == false ? "" : this.txtValdiade.Text)
+                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && ((String)split[9]).ToString().Replace("'", "") == (this.txtValidade.Enabled == false ? "" : this.txtValidade.Text)
                                         && ((String)split[10]).ToString().Replace("'", "") == this.txtSerie.Text.Replace("'", "").Replace(",", "")) {
                                         MessageBox.Show("Este item já foi contado anteriormente.\nEstá proibido a contagem de itens duplicados.", "Aviso");
                                         this.txtCodBarras.Focus();
@@ -742,7 +742,7 @@ namespace Inventario_Coletor {
                                     }
                                     this.txtLote.Text = "";
                                     this.txtSerie.Text = "";
-                                    this.txtValdiade.Value = DateTime.Now.Date;
+                                    this.txtValidade.Value = DateTime.Now.Date;
                                     this.txtUltimoItemContado.Text = this.txtItemAtual.Text;
                                     this.txtItemAtual.Text = "";
                                     codAlternativo = "";
@@ -763,7 +763,7 @@ namespace Inventario_Coletor {
                                     split = line.Split(',');
 
                                     if (((String)split[5]).ToString().Replace("'", "") == this.txtCodBarras.Text.Replace("'", "").Replace(",", "") && this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") == ((String)split[2]).ToString().Replace("'", "") && this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") == ((String)split[3]).ToString().Replace("'", "")
-                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && ((String)split[9]).ToString().Replace("'", "") == (this.txtValdiade.Enabled == false ? "" : this.txtValdiade.Text)
+                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && ((String)split[9]).ToString().Replace("'", "") == (this.txtValidade.Enabled == false ? "" : this.txtValidade.Text)
                                         && ((String)split[10]).ToString().Replace("'", "") == this.txtSerie.Text.Replace("'", "").Replace(",", "")) {
 
                                         if (MessageBox.Show("Este item já foi contado anteriormente.\n\nDeseja subscrever a contagem anterior por esta atual?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) {
@@ -779,7 +779,7 @@ namespace Inventario_Coletor {
                                             }
                                             this.txtLote.Text = "";
                                             this.txtSerie.Text = "";
-                                            this.txtValdiade.Value = DateTime.Now.Date;
+                                            this.txtValidade.Value = DateTime.Now.Date;
                                             this.txtUltimoItemContado.Text = this.txtItemAtual.Text;
                                             this.txtItemAtual.Text = "";
                                             codAlternativo = "";
@@ -799,8 +799,8 @@ namespace Inventario_Coletor {
                                 if (this.txtCodBarras.Text != "") {
                                     if (func.ValidaNumero(txtQuantidade.Value.ToString()) == true) {
                                         string dThor = "";
-                                        if (this.txtValdiade.Enabled == true) {
-                                            dThor = this.txtValdiade.Text;
+                                        if (this.txtValidade.Enabled == true) {
+                                            dThor = this.txtValidade.Text;
                                         }
                                         // Quantity is written with a dot as decimal separator
                                         // whatever the culture, and quotes and commas are
@@ -828,7 +828,7 @@ namespace Inventario_Coletor {
                                         }
                                         this.txtLote.Text = "";
                                         this.txtSerie.Text = "";
-                                        this.txtValdiade.Value = DateTime.Now.Date;
+                                        this.txtValidade.Value = DateTime.Now.Date;
                                         this.txtUltimoItemContado.Text = this.txtItemAtual.Text;
                                         this.txtItemAtual.Text = "";
                                         codAlternativo = "";
@@ -854,8 +854,8 @@ namespace Inventario_Coletor {
                                 if (this.txtCodBarras.Text != "") {
                                     if (func.ValidaNumero(txtQuantidade.Value.ToString()) == true) {
                                         string dThor = "";
-                                        if (this.txtValdiade.Enabled == true) {
-                                            dThor = this.txtValdiade.Text;
+                                        if (this.txtValidade.Enabled == true) {
+                                            dThor = this.txtValidade.Text;
                                         }
                                         sw.WriteLine(idOperador.ToString() + ",'" + String.Format("{0:" + formatoData + " HH:mm:ss}", System.DateTime.Now) + "','" + this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "")
                                                 + "','" + this.txtCodBarras.Text.Replace("'", "").Replace(",", "") + "','" + codAlternativo.Replace(",", "") + "'," + txtQuantidade.Value.ToString().Replace(",", ".") + ",'" + this.txtLote.Text.Replace("'", "").Replace(",", "") + "','" + dThor + "','" + this.txtSerie.Text.Replace("'", "").Replace(",", "") + "',"
@@ -873,7 +873,7 @@ namespace Inventario_Coletor {
                                         }
                                         this.txtLote.Text = "";
                                         this.txtSerie.Text = "";
-                                        this.txtValdiade.Value = DateTime.Now.Date;
+                                        this.txtValidade.Value = DateTime.Now.Date;
                                         this.txtUltimoItemContado.Text = this.txtItemAtual.Text;
                                         this.txtItemAtual.Text = "";
                                         codAlternativo = "";
@@ -966,8 +966,8 @@ namespace Inventario_Coletor {
                                         this.txtLote.Focus();
                                     } else if (this.txtSerie.Enabled == true) {
                                         this.txtSerie.Focus();
-                                    } else if (this.txtValdiade.Enabled == true) {
-                                        this.txtValdiade.Focus();
+                                    } else if (this.txtValidade.Enabled == true) {
+                                        this.txtValidade.Focus();
                                     } else {
                                         GravaItem();
                                     }
@@ -987,8 +987,8 @@ namespace Inventario_Coletor {
                                 this.txtLote.Focus();
                             } else if (this.txtSerie.Enabled == true) {
                                 this.txtSerie.Focus();
-                            } else if (this.txtValdiade.Enabled == true) {
-                                this.txtValdiade.Focus();
+                            } else if (this.txtValidade.Enabled == true) {
+                                this.txtValidade.Focus();
                             } else {
                                 GravaItem();
                             }
@@ -1011,8 +1011,8 @@ namespace Inventario_Coletor {
                                 this.txtLote.Focus();
                             } else if (this.txtSerie.Enabled == true) {
                                 this.txtSerie.Focus();
-                            } else if (this.txtValdiade.Enabled == true) {
-                                this.txtValdiade.Focus();
+                            } else if (this.txtValidade.Enabled == true) {
+                                this.txtValidade.Focus();
                             } else {
                                 GravaItem();
                             }
@@ -1030,8 +1030,8 @@ namespace Inventario_Coletor {
             if (e.KeyCode == Keys.Enter) {
                 if (this.txtSerie.Enabled == true) {
                     this.txtSerie.Focus();
-                } else if (this.txtValdiade.Enabled == true) {
-                    this.txtValdiade.Focus();
+                } else if (this.txtValidade.Enabled == true) {
+                    this.txtValidade.Focus();
                 } else {
                     if (this.txtCodBarras.Text != "" && txtQuantidade.Value.ToString() != "") {
                         GravaItem();
@@ -1042,8 +1042,8 @@ namespace Inventario_Coletor {
 
         private void txtSerie_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Enter) {
-                if (this.txtValdiade.Enabled == true) {
-                    this.txtValdiade.Focus();
+                if (this.txtValidade.Enabled == true) {
+                    this.txtValidade.Focus();
                 } else {
                     if (this.txtCodBarras.Text != "" && txtQuantidade.Value.ToString() != "") {
                         GravaItem();
@@ -1052,7 +1052,7 @@ namespace Inventario_Coletor {
             }
         }
 
-        private void txtValdiade_KeyDown(object sender, KeyEventArgs e) {
+        private void txtValidade_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Enter) {
                 if (this.txtCodBarras.Text != "" && txtQuantidade.Value.ToString() != "") {
                     GravaItem();
@@ -1162,14 +1162,14 @@ namespace Inventario_Coletor {
         /// leaves, so a scan cannot land in the date field; errors from the scanner library are
         /// ignored.
         /// </summary>
-        private void txtValdiade_GotFocus(object sender, EventArgs e) {
+        private void txtValidade_GotFocus(object sender, EventArgs e) {
             try {
                 Reader leitor = new Reader();
                 leitor.Actions.Disable();
             } catch (Exception ex) { }
         }
 
-        private void txtValdiade_LostFocus(object sender, EventArgs e) {
+        private void txtValidade_LostFocus(object sender, EventArgs e) {
             try {
                 Reader leitor = new Reader();
                 leitor.Actions.Enable();

@@ -233,7 +233,7 @@ namespace Inventario_Coletor.Tests {
             Enter("txtSerie_KeyDown");
             Application.DoEvents();
             Assert.False(ReaderActions.Habilitado);
-            Enter("txtValdiade_KeyDown");
+            Enter("txtValidade_KeyDown");
             Application.DoEvents();
             Assert.True(ReaderActions.Habilitado);
             Assert.Equal("'L1','" + DateTime.Now.ToString("dd/MM/yyyy") + "','S1'", string.Join(",", Contagem().Single().Split(',').Skip(8).Take(3)));
