@@ -481,7 +481,7 @@ namespace Inventario_Coletor {
         /// </summary>
         private void btnLogin_Click(object sender, EventArgs e) {
 
-            bool idNaoLocalizado = false;
+            bool idLocalizado = false;
             if (this.txtId.Text != "" && this.txtSenha.Text != "") {
                 using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Config.txt", Encoding.Default, true)) {
                     while (sr.Peek() > 0) {
@@ -493,7 +493,7 @@ namespace Inventario_Coletor {
                         if (split[0] == "11") {
                             if (this.txtId.Text == split[1]) {
                                 if (split[2] == func.EncriptaSenha(this.txtSenha.Text)) {
-                                    idNaoLocalizado = true;
+                                    idLocalizado = true;
                                     idOperador = Convert.ToInt16(this.txtId.Text);
 
                                     // Only an operator id above 0 opens the inventory, so a config
@@ -513,7 +513,7 @@ namespace Inventario_Coletor {
                     }
                 }
 
-                if (idNaoLocalizado == false) {
+                if (idLocalizado == false) {
                     MessageBox.Show("O ID ou a senha informados estão incorretos.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
                 }
             } else {
@@ -798,16 +798,16 @@ namespace Inventario_Coletor {
                             if (validaContagemDuplicidade == true) {
                                 if (this.txtCodBarras.Text != "") {
                                     if (func.ValidaNumero(txtQuantidade.Value.ToString()) == true) {
-                                        string dThor = "";
+                                        string dataValidade = "";
                                         if (this.txtValidade.Enabled == true) {
-                                            dThor = this.txtValidade.Text;
+                                            dataValidade = this.txtValidade.Text;
                                         }
                                         // Quantity is written with a dot as decimal separator
                                         // whatever the culture, and quotes and commas are
                                         // removed from the text fields so they cannot break
                                         // the quoting or the fields.
                                         stringNovo.Append(idOperador.ToString() + ",'" + String.Format("{0:" + formatoData + " HH:mm:ss}", System.DateTime.Now) + "','" + this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "")
-                                                + "','" + this.txtCodBarras.Text.Replace("'", "").Replace(",", "") + "','" + codAlternativo.Replace(",", "") + "'," + txtQuantidade.Value.ToString().Replace(",", ".") + ",'" + this.txtLote.Text.Replace("'", "").Replace(",", "") + "','" + dThor + "','" + this.txtSerie.Text.Replace("'", "").Replace(",", "") + "',"
+                                                + "','" + this.txtCodBarras.Text.Replace("'", "").Replace(",", "") + "','" + codAlternativo.Replace(",", "") + "'," + txtQuantidade.Value.ToString().Replace(",", ".") + ",'" + this.txtLote.Text.Replace("'", "").Replace(",", "") + "','" + dataValidade + "','" + this.txtSerie.Text.Replace("'", "").Replace(",", "") + "',"
                                             + "1," + this.cmbContagem.Value + "," + this.coletaAuditoria + "\n");
 
                                         // The file is rewritten only once the new line is
@@ -853,12 +853,12 @@ namespace Inventario_Coletor {
                             using (StreamWriter sw = new StreamWriter(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem, true, Encoding.Default)) {
                                 if (this.txtCodBarras.Text != "") {
                                     if (func.ValidaNumero(txtQuantidade.Value.ToString()) == true) {
-                                        string dThor = "";
+                                        string dataValidade = "";
                                         if (this.txtValidade.Enabled == true) {
-                                            dThor = this.txtValidade.Text;
+                                            dataValidade = this.txtValidade.Text;
                                         }
                                         sw.WriteLine(idOperador.ToString() + ",'" + String.Format("{0:" + formatoData + " HH:mm:ss}", System.DateTime.Now) + "','" + this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") + "','" + this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "")
-                                                + "','" + this.txtCodBarras.Text.Replace("'", "").Replace(",", "") + "','" + codAlternativo.Replace(",", "") + "'," + txtQuantidade.Value.ToString().Replace(",", ".") + ",'" + this.txtLote.Text.Replace("'", "").Replace(",", "") + "','" + dThor + "','" + this.txtSerie.Text.Replace("'", "").Replace(",", "") + "',"
+                                                + "','" + this.txtCodBarras.Text.Replace("'", "").Replace(",", "") + "','" + codAlternativo.Replace(",", "") + "'," + txtQuantidade.Value.ToString().Replace(",", ".") + ",'" + this.txtLote.Text.Replace("'", "").Replace(",", "") + "','" + dataValidade + "','" + this.txtSerie.Text.Replace("'", "").Replace(",", "") + "',"
                                             + "1," + this.cmbContagem.Value + "," + this.coletaAuditoria);
 
 
