@@ -68,7 +68,7 @@ namespace Inventario_Coletor {
             this.pnlProgressBar = new System.Windows.Forms.Panel();
             this.lblMensagem = new System.Windows.Forms.Label();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnSair = new System.Windows.Forms.Button();
             this.pnlLoginPrincipal.SuspendLayout();
             this.pnlBorderLogin.SuspendLayout();
             this.pnlLoginAcesso.SuspendLayout();
@@ -177,7 +177,7 @@ namespace Inventario_Coletor {
             // 
             // tbpIdentificacao
             // 
-            this.tbpIdentificacao.Controls.Add(this.button1);
+            this.tbpIdentificacao.Controls.Add(this.btnSair);
             this.tbpIdentificacao.Controls.Add(this.btnInventariar);
             this.tbpIdentificacao.Controls.Add(this.cmbContagem);
             this.tbpIdentificacao.Controls.Add(this.lblContagem);
@@ -431,14 +431,14 @@ namespace Inventario_Coletor {
             this.progressBar1.Name = "progressBar1";
             this.progressBar1.Size = new System.Drawing.Size(164, 20);
             // 
-            // button1
+            // btnSair
             // 
-            this.button1.Location = new System.Drawing.Point(4, 187);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(209, 35);
-            this.button1.TabIndex = 43;
-            this.button1.Text = "Sair";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnSair.Location = new System.Drawing.Point(4, 187);
+            this.btnSair.Name = "btnSair";
+            this.btnSair.Size = new System.Drawing.Size(209, 35);
+            this.btnSair.TabIndex = 43;
+            this.btnSair.Text = "Sair";
+            this.btnSair.Click += new System.EventHandler(this.btnSair_Click);
             // 
             // frmPrincipal
             // 
@@ -513,6 +513,6 @@ namespace Inventario_Coletor {
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.CheckBox chkAuditoria;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnSair;
     }
 }

@@ -579,7 +579,7 @@ namespace Inventario_Coletor {
         #endregion
         #region Metodos
 
-        void button1_Click(object sender, EventArgs e) {
+        void btnSair_Click(object sender, EventArgs e) {
             Application.Exit();
         }
 

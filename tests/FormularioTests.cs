@@ -287,7 +287,7 @@ namespace Inventario_Coletor.Tests {
             Abre();
             Inicia();
             Le("1001");
-            form.BeginInvoke((Action)(() => Chama("button1_Click", null, EventArgs.Empty)));
+            form.BeginInvoke((Action)(() => Chama("btnSair_Click", null, EventArgs.Empty)));
             Application.Run(form);
             Assert.Contains("Deseja realmente sair", mensagens.Last());
             Assert.Equal(2, File.ReadAllLines(arqLog).Length);
