@@ -718,9 +718,9 @@ namespace Inventario_Coletor {
                                     // expiry and serial with quotes and commas removed, as they
                                     // are written; quantity and time are ignored. Expiry counts as
                                     // empty when its picker is disabled, the same way it is written.
-                                    if (((String)split[5]).ToString().Replace("'", "") == this.txtCodBarras.Text.Replace("'", "").Replace(",", "") && this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") == ((String)split[2]).ToString().Replace("'", "") && this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") == ((String)split[3]).ToString().Replace("'", "")
-                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && ((String)split[9]).ToString().Replace("'", "") == (this.txtValidade.Enabled == false ? "" : this.txtValidade.Text)
-                                        && ((String)split[10]).ToString().Replace("'", "") == this.txtSerie.Text.Replace("'", "").Replace(",", "")) {
+                                    if (split[5].Replace("'", "") == this.txtCodBarras.Text.Replace("'", "").Replace(",", "") && this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") == split[2].Replace("'", "") && this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") == split[3].Replace("'", "")
+                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == split[4].Replace("'", "") && split[8].Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && split[9].Replace("'", "") == (this.txtValidade.Enabled == false ? "" : this.txtValidade.Text)
+                                        && split[10].Replace("'", "") == this.txtSerie.Text.Replace("'", "").Replace(",", "")) {
                                         MessageBox.Show("Este item já foi contado anteriormente.\nEstá proibido a contagem de itens duplicados.", "Aviso");
                                         this.txtCodBarras.Focus();
                                         validaContagemDuplicidade = false;
@@ -762,9 +762,9 @@ namespace Inventario_Coletor {
                                     line = sr.ReadLine();
                                     split = line.Split(',');
 
-                                    if (((String)split[5]).ToString().Replace("'", "") == this.txtCodBarras.Text.Replace("'", "").Replace(",", "") && this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") == ((String)split[2]).ToString().Replace("'", "") && this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") == ((String)split[3]).ToString().Replace("'", "")
-                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == ((String)split[4]).ToString().Replace("'", "") && ((String)split[8]).ToString().Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && ((String)split[9]).ToString().Replace("'", "") == (this.txtValidade.Enabled == false ? "" : this.txtValidade.Text)
-                                        && ((String)split[10]).ToString().Replace("'", "") == this.txtSerie.Text.Replace("'", "").Replace(",", "")) {
+                                    if (split[5].Replace("'", "") == this.txtCodBarras.Text.Replace("'", "").Replace(",", "") && this.cmbLocalizacao1.Text.Replace("'", "").Replace(",", "") == split[2].Replace("'", "") && this.cmbLocalizacao2.Text.Replace("'", "").Replace(",", "") == split[3].Replace("'", "")
+                                        && this.cmbLocalizacao3.Text.Replace("'", "").Replace(",", "") == split[4].Replace("'", "") && split[8].Replace("'", "") == this.txtLote.Text.Replace("'", "").Replace(",", "") && split[9].Replace("'", "") == (this.txtValidade.Enabled == false ? "" : this.txtValidade.Text)
+                                        && split[10].Replace("'", "") == this.txtSerie.Text.Replace("'", "").Replace(",", "")) {
 
                                         if (MessageBox.Show("Este item já foi contado anteriormente.\n\nDeseja subscrever a contagem anterior por esta atual?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) {
                                             validaContagemDuplicidade = false;
