@@ -251,8 +251,7 @@ namespace Inventario_Coletor {
                                 // The quantity box is created in code, so it is added to the
                                 // second tab here; that tab is then removed and appended again so
                                 // it stays last after the change.
-                                TabPage p = new TabPage();
-                                p = this.tbcInventariar.TabPages[1];
+                                TabPage p = this.tbcInventariar.TabPages[1];
                                 p.Controls.Add(this.txtQuantidade);
 
                                 this.tbcInventariar.TabPages.RemoveAt(1);
@@ -401,8 +400,8 @@ namespace Inventario_Coletor {
                 System.GC.Collect();
                 this.lblMensagem.Invoke((Action)(() => this.lblMensagem.Text = "Indexando itens"));
 
-                DataRow[] results = dt.Select("codbarra = '0000000000000'");
-                results = dt.Select("coditprod = '0000000000000'");
+                dt.Select("codbarra = '0000000000000'");
+                dt.Select("coditprod = '0000000000000'");
 
                 this.Invoke((Action)(() => this.pnlInventarioPrincipal.Visible = true));
                 this.pnlProgressBar.Invoke((Action)(() => this.pnlProgressBar.Visible = false));
@@ -420,7 +419,6 @@ namespace Inventario_Coletor {
         /// </summary>
         private void CarregaItens() {
             string msgItem = "";
-            bool verifCod = false;
             try {
                 if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Itens.txt")) {
                     fileInfo = new FileInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config\\Itens.txt");
@@ -677,7 +675,7 @@ namespace Inventario_Coletor {
                     nomeArqContagem = idOperador.ToString() + "_" + this.cmbContagem.Value + "_" + System.DateTime.Now.ToShortDateString().Replace("/", "") + ".txt";
 
                     if (!Directory.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem")) {
-                        DirectoryInfo di = Directory.CreateDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem");
+                        Directory.CreateDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem");
                     }
 
                     if (!File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem)) {
@@ -692,7 +690,7 @@ namespace Inventario_Coletor {
                    if (demonstracao == true) {
                         using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Contagem\\" + nomeArqContagem, Encoding.Default, true)) {
                             while (sr.Peek() > 0) {
-                                String line = sr.ReadLine();
+                                sr.ReadLine();
                                 registros++;
                                 if (registros > 10) {
                                     break;
